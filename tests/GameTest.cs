@@ -1,0 +1,33 @@
+// Each test boots the game as the start does, on a saved-preferences file of its own.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class GameTest : IDisposable
+{
+    readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+
+    protected GameTest()
+    {
+        Environment.SetEnvironmentVariable("GAME_PREFS", prefs);
+    }
+
+    public void Dispose() { File.Delete(prefs); }
+
+    protected static void Run(params string[] commands)
+    {
+        foreach (var c in commands) Commands.Run(c);
+    }
+
+    protected static T Get<T>() where T : Component
+    {
+        return Engine.Objects.SelectMany(o => o.GetComponents<T>()).First();
+    }
+
+    protected static string Text(string name) { return Commands.Find(name).GetComponent<Text>().text; }
+    protected static bool Active(string name) { return Commands.Find(name) != null; }
+}
