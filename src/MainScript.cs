@@ -215,7 +215,7 @@ public class MainScript : MonoBehaviour {
 		Money = long.Parse (LoadMain [0]);
 		Lvl = int.Parse (LoadMain [1]);
 		MinXP = int.Parse (LoadMain [2]);
-		MaxXP = 500;
+		MaxXP = int.Parse (LoadMain [3]);
 		IO = int.Parse (LoadMain [4]);
 		OH = int.Parse (LoadMain [5]);
 		Skills[0] = int.Parse (LoadMain [6]);

@@ -60,8 +60,7 @@ public class SpeedCubes : MonoBehaviour
         Money = int.Parse(LoadMain[0]);
         Lvl = int.Parse(LoadMain[1]);
         MinXP = int.Parse(LoadMain[2]);
-        // Saved entry 3 is skipped, and MaxXP is set to 500 on every load.
-        MaxXP = 500;
+        MaxXP = int.Parse(LoadMain[3]);
         IO = int.Parse(LoadMain[4]);
         OH = int.Parse(LoadMain[5]);
         Skills[0] = int.Parse(LoadMain[6]);
@@ -88,10 +87,10 @@ public class SpeedCubes : MonoBehaviour
     {
         SaveOneStringTimer = ObscuredPrefs.GetString("TimerSave");
         LoadTimer = SaveOneStringTimer.Split(","[0]);
-        TimerInt[0] = int.Parse(LoadTimer[0]);
-        TimerInt[1] = int.Parse(LoadTimer[1]);
-        TimerInt[2] = int.Parse(LoadTimer[2]);
-        TimerInt[3] = int.Parse(LoadTimer[3]);
+        TimerInt[0] = (int)float.Parse(LoadTimer[0]);
+        TimerInt[1] = (int)float.Parse(LoadTimer[1]);
+        TimerInt[2] = (int)float.Parse(LoadTimer[2]);
+        TimerInt[3] = (int)float.Parse(LoadTimer[3]);
     }
 
     void Awake()

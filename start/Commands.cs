@@ -83,6 +83,7 @@ public static class Commands
             if (c is Dropdown d) parts.Add("dropdown " + d.value);
         }
         if (t is RectTransform r && r.Moved) parts.Add("at " + r.anchoredPosition);
+        if (o.GetComponent<Rigidbody2D>() != null) parts.Add("at " + (Vector2)t.position);
         Console.WriteLine(new string(' ', depth * 2) + o.name + (parts.Count > 0 ? ": " + string.Join(", ", parts) : ""));
         foreach (Transform child in t) Show(child, depth + 1);
     }

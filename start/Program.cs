@@ -27,6 +27,8 @@ public static class Program
     {
         CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Engine.Register(0, MenuScene.Build);
+        Engine.Register(1, FlappyScene.Build);
+        Engine.Register(2, SpeedScene.Build);
         Engine.Load(0);
         Engine.Frame();
     }

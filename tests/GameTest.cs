@@ -18,6 +18,12 @@ public abstract class GameTest : IDisposable
 
     public void Dispose() { File.Delete(prefs); }
 
+    protected static void NewGame()
+    {
+        Program.Boot();
+        Run("type NewGame Канал", "press NewGameButton");
+    }
+
     protected static void Run(params string[] commands)
     {
         foreach (var c in commands) Commands.Run(c);
@@ -30,4 +36,6 @@ public abstract class GameTest : IDisposable
 
     protected static string Text(string name) { return Commands.Find(name).GetComponent<Text>().text; }
     protected static bool Active(string name) { return Commands.Find(name) != null; }
+    protected static bool Interactable(string name) { return Commands.Find(name).GetComponent<Button>().interactable; }
+    protected static Vector2 At(string name) { return ((RectTransform)Commands.Find(name).transform).anchoredPosition; }
 }

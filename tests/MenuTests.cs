@@ -10,14 +10,6 @@ public class MenuTests : GameTest
     MainScript Ms { get { return Get<MainScript>(); } }
     YoutubeScript You { get { return Get<YoutubeScript>(); } }
 
-    void NewGame()
-    {
-        Program.Boot();
-        Run("type NewGame Канал", "press NewGameButton");
-    }
-
-    static Vector2 At(string name) { return ((RectTransform)Commands.Find(name).transform).anchoredPosition; }
-
     [Fact]
     public void J1_NewGameNamesTheChannel()
     {
@@ -325,7 +317,7 @@ public class MenuTests : GameTest
         Run("press PodklPartner 0");
         Assert.Equal(25, (long)You.PartnerkaMoney);
         Assert.Equal("ПОДКЛЮЧЕНА", Text("PodklPartner 0 label"));
-        Assert.False(Commands.Find("PodklPartner 0").GetComponent<Button>().interactable);
+        Assert.False(Interactable("PodklPartner 0"));
         Run("press PodklPartner 1");
         Assert.Equal(75, (long)You.PartnerkaMoney);
         Assert.Equal("ОТКЛЮЧЕНА", Text("PodklPartner 0 label"));

@@ -293,7 +293,9 @@ namespace UnityEngine
             mouseDown = false;
             foreach (var o in doomed.ToArray()) Remove(o);
             doomed.Clear();
-            if (pendingScene != null) Load(pendingScene.Value);
+            if (pendingScene == null) return;
+            Load(pendingScene.Value);
+            Frame();
         }
 
         /// <summary>OnApplicationPause and OnApplicationQuit for every script, as when the app closes.</summary>

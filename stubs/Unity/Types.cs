@@ -15,7 +15,7 @@ namespace UnityEngine
         public static Vector2 operator *(Vector2 v, float d) { return new Vector2(v.x * d, v.y * d); }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-        public override string ToString() { return "(" + x + ", " + y + ")"; }
+        public override string ToString() { return "(" + x.ToString("0.##") + ", " + y.ToString("0.##") + ")"; }
     }
 
     public struct Vector3
