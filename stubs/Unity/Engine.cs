@@ -272,12 +272,12 @@ namespace UnityEngine
         {
             frame++;
             time += Step;
+            StartNew();
             Physics2D.Simulate(Step);
             foreach (var a in inputs.ToArray()) Guard(a);
             inputs.Clear();
+            StartNew();
             var live = objects.Where(o => o.activeInHierarchy).ToArray();
-            foreach (var mb in Behaviours(live))
-                if (mb.enabled && !mb.started) { mb.started = true; Send(mb, "Start", null); }
             foreach (var mb in Behaviours(live))
                 if (mb.enabled && mb.started) Send(mb, "Update", null);
             foreach (var r in routines.ToArray())
@@ -306,6 +306,13 @@ namespace UnityEngine
                 Send(mb, "OnApplicationPause", true);
                 Send(mb, "OnApplicationQuit", null);
             }
+        }
+
+        /// <summary>Start, once, for enabled scripts that have not started, before their first Update.</summary>
+        static void StartNew()
+        {
+            foreach (var mb in Behaviours(objects.ToArray()))
+                if (mb.enabled && !mb.started) { mb.started = true; Send(mb, "Start", null); }
         }
 
         static IEnumerable<MonoBehaviour> Behaviours(IEnumerable<GameObject> gos)
