@@ -5,7 +5,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.UI;
 
-static class MenuScene
+public static class MenuScene
 {
     /// <summary>World units per canvas unit: the canvas scales its units into the world.</summary>
     public const float CanvasScale = 0.0045f;
