@@ -16,7 +16,7 @@ public abstract class GameTest : IDisposable
         Environment.SetEnvironmentVariable("GAME_PREFS", prefs);
     }
 
-    public void Dispose() { File.Delete(prefs); }
+    public virtual void Dispose() { File.Delete(prefs); }
 
     protected static void NewGame()
     {
