@@ -33,13 +33,7 @@ static class FlappyScene
         cube.EndPanel = Ui.Panel("EndPanel", canvas, active: false);
         var end = cube.EndPanel.transform;
         for (int i = 1; i < 5; i++) cube.TextIO[i] = Ui.Text("TextIO" + i, end);
-        ad.YouCheck = Ui.Button(end, cube, "StartCur");
-        ad.icon = Ui.Image("AdIcon", ad.YouCheck.transform, new Sprite("AdIcon")).gameObject;
-        ad.YouText = Ui.Text("YouText", ad.YouCheck.transform);
-        ad.text = ad.YouText.gameObject;
-        ad.text.SetActive(false);
-        Ui.Button(end, cam, "ButtonsEnd", 0);
-        Ui.Button(end, cam, "ButtonsEnd", 1);
+        Ui.AdAndEndButtons(end, ad, cube, cam);
 
         // One tile: a corridor of length 10 ending at the tile's x, a gap of 6 around its y.
         var tile = new GameObject("Tile");

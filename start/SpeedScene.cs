@@ -29,13 +29,7 @@ static class SpeedScene
         var end = spawn.PanelCubes[2].transform;
         spawn.TextEnd = Ui.Texts("TextEnd", end, 3);
         Ui.Button(end, spawn, "FunctionGame", 1);
-        ad.YouCheck = Ui.Button(end, speed, "StartCur");
-        ad.icon = Ui.Image("AdIcon", ad.YouCheck.transform, new Sprite("AdIcon")).gameObject;
-        ad.YouText = Ui.Text("YouText", ad.YouCheck.transform);
-        ad.text = ad.YouText.gameObject;
-        ad.text.SetActive(false);
-        Ui.Button(end, speed, "ButtonsEnd", 0);
-        Ui.Button(end, speed, "ButtonsEnd", 1);
+        Ui.AdAndEndButtons(end, ad, speed, speed);
 
         var kinds = new[] { "CubeCommon", "CubeSilver", "CubeGold", "CubeBlack" };
         spawn.Cube = new GameObject[4];

@@ -62,6 +62,19 @@ static class Ui
         Button("Close " + panel.name, panel.transform).Wire(panel, "SetActive", false);
     }
 
+    /// <summary>A mini-game's end buttons: the ad button straight to its reward (StartCur), with
+    /// its icon and countdown text, and ButtonsEnd 0 and 1.</summary>
+    public static void AdAndEndButtons(Transform end, Reklama ad, Component reward, Component leave)
+    {
+        ad.YouCheck = Button(end, reward, "StartCur");
+        ad.icon = Image("AdIcon", ad.YouCheck.transform, new Sprite("AdIcon")).gameObject;
+        ad.YouText = Text("YouText", ad.YouCheck.transform);
+        ad.text = ad.YouText.gameObject;
+        ad.text.SetActive(false);
+        Button(end, leave, "ButtonsEnd", 0);
+        Button(end, leave, "ButtonsEnd", 1);
+    }
+
     public static Sprite[] Sprites(params string[] names)
     {
         return names.Select(n => new Sprite(n)).ToArray();

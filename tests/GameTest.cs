@@ -29,6 +29,17 @@ public abstract class GameTest : IDisposable
         foreach (var c in commands) Commands.Run(c);
     }
 
+    /// <summary>What the game prints while the action runs.</summary>
+    protected static string Output(Action action)
+    {
+        var output = new StringWriter();
+        var console = Console.Out;
+        Console.SetOut(output);
+        try { action(); }
+        finally { Console.SetOut(console); }
+        return output.ToString();
+    }
+
     protected static T Get<T>() where T : Component
     {
         return Engine.Objects.SelectMany(o => o.GetComponents<T>()).First();

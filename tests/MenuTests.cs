@@ -162,6 +162,7 @@ public class MenuTests : GameTest
         Run("press SettingsButtons 3");
         Assert.True(Get<Settings>().GetComponent<AudioSource>().enabled);
         Assert.Equal("ОТКЛЮЧИТЬ", Text("ButtonTextMusic"));
+        Assert.Equal("OpenURL: https://vk.com/examplegamegroup", Output(() => Run("press SettingsButtons 2")).Trim());
         Run("press SettingsButtons 4");
         Assert.True(Active("NewGamePanel"));
         Assert.Equal("", ObscuredPrefs.GetString("MenuSave"));

@@ -1,7 +1,6 @@
 // Away earnings and mini-game time (J18, J19), with the time server stand-in run on loopback.
 using System;
 using System.Globalization;
-using System.IO;
 using System.Net;
 using System.Net.Http;
 using CodeStage.AntiCheat.ObscuredTypes;
@@ -64,12 +63,7 @@ public class TimeTests : GameTest
     {
         AwayFor(new TimeSpan(1, 0, 0, 0), 0);
         server.Dispose();
-        var output = new StringWriter();
-        var console = Console.Out;
-        Console.SetOut(output);
-        try { Program.Boot(); }
-        finally { Console.SetOut(console); }
-        Assert.StartsWith("Ошибка: ", output.ToString());
+        Assert.StartsWith("Ошибка: ", Output(Program.Boot));
         Assert.False(Active("AFKPanel"));
         Assert.Equal(1000, (long)Get<MainScript>().Money);
     }

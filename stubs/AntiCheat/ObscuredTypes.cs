@@ -75,8 +75,10 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         static void Set(string key, string value)
         {
             Keys()[key] = value;
-            File.WriteAllLines(FilePath, keys.Select(k => k.Key + "=" + k.Value));
+            Write();
         }
+
+        static void Write() { File.WriteAllLines(FilePath, keys.Select(k => k.Key + "=" + k.Value)); }
 
         public static int GetInt(string key)
         {
@@ -96,7 +98,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 
         public static void DeleteKey(string key)
         {
-            if (Keys().Remove(key)) File.WriteAllLines(FilePath, keys.Select(k => k.Key + "=" + k.Value));
+            if (Keys().Remove(key)) Write();
         }
     }
 }
