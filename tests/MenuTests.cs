@@ -285,6 +285,20 @@ public class MenuTests : GameTest
     }
 
     [Fact]
+    public void J12_ALuckyMinuteShowsTheEventPanel()
+    {
+        NewGame();
+        You.AllVideo = 1; You.Podpischiki = 1000;
+        Ms.Skills[3] = 4000;
+        Run("wait 60");
+        Assert.True(Active("EventPanel"));
+        Assert.Equal("Подписалось", Text("InfoSobitia1"));
+        Assert.Equal(You.Podpischiki.ToString(), Text("InfoYoutubePanel1"));
+        Run("press Close EventPanel");
+        Assert.False(Active("EventPanel"));
+    }
+
+    [Fact]
     public void J13_PromotionBuysSubscribers()
     {
         NewGame();
