@@ -167,7 +167,7 @@ public class YoutubeScript : MonoBehaviour
                         {
                             CreateVideo(2);
                         }
-                        else
+                        else if(MCameraObject.Money < YCameraObject.IntMoney)
                         {
                             PanelYoutubs[5].SetActive(true);
                             InfoVideo[2].text = "На вашем балансе недостаточно денег для такого бюджета";
@@ -182,7 +182,7 @@ public class YoutubeScript : MonoBehaviour
                             else if(MCameraObject.Money < YCameraObject.IntMoney)
                             {
                                 PanelYoutubs[5].SetActive(true);
-                                InfoVideo[2].text = "К сожалению, у вас не куплена консоль, чтобы снимать это";
+                                InfoVideo[2].text = "На вашем балансе недостаточно денег для такого бюджета";
                             }
                             else
                             {

@@ -102,8 +102,7 @@ public static class MenuScene
         Ui.Close(time.AFKPanel);
         biz.BiznesList = new List<Biznes>
         {
-            new Biznes { MoneyBiz = 10, CheckBuy = 1 }, new Biznes { MoneyBiz = 25 },
-            new Biznes { MoneyBiz = 50 }, new Biznes { MoneyBiz = 100 },
+            new Biznes { MoneyBiz = 10, CheckBuy = 1 }, new Biznes(), new Biznes(), new Biznes(),
         };
     }
 
@@ -112,7 +111,7 @@ public static class MenuScene
         you.MCameraObject = ms; you.YCameraObject = info; you.SCamera = shop; you.DP = direct; you.DS = dost;
         direct.MS = ms; direct.YOU = you;
         direct.MoneyVideo = new ObscuredInt[] { 100, 250 };
-        you.PlayVideo = new ObscuredFloat[] { 5, 5, 5, 5 };
+        you.PlayVideo = new ObscuredFloat[] { 20, 20, 20, 20 };
         var p = you.PanelYoutubs = new GameObject[9];
         p[0] = Ui.Panel("ChannelPanel", canvas, -1200);
         you.InfoYoutubePanel = Ui.Texts("InfoYoutubePanel", p[0].transform, 7);
@@ -150,7 +149,7 @@ public static class MenuScene
         Ui.Button(create, you, "OpenYoutubePartners", 4);
 
         p[3] = Ui.Panel("ProgressPanel", canvas, 0, -6300);
-        p[4] = Ui.Panel("VideoProgress", p[3].transform, active: false);
+        p[4] = Ui.Panel("VideoProgress", p[3].transform);
         you.InfoImage = Ui.Image("InfoImage", p[4].transform);
         you.KnopkiSprite = Ui.Sprites("SilverButton", "GoldButton", "DiamondButton", "RubyButton");
         you.KnopkiIcon = Ui.Images("KnopkiIcon", p[3].transform, 4, null);

@@ -177,7 +177,7 @@ public class FlappyTests : GameTest
         Get<MainScript>().Skills[3] = 400;
         Get<Settings>().TimerInt[3] = 30;
         ObscuredPrefs.SetInt("YoutubeTimer", 90);
-        Run("press CreateVideo 1", "wait 21");
+        Run("press CreateVideo 1", "wait 81");
         Assert.Equal(-0.8f, (float)Get<Settings>().TimerInt[1], 3);
         Run("press PlayGame 0");
         Assert.Equal(30, (int)Cube.TimerInt[3]);

@@ -38,11 +38,12 @@ public class MenuTests : GameTest
         Ms.IO = 30; Ms.OH = 2; Ms.MinXP = 120;
         You.Podpischiki = 1234; You.AllVideo = 4;
         Run("press SkillUP 1", "press OpenShop 1", "press ShopItem(Clone)", "press BuyGame 1");
+        Run("press CreateVideo 1", "wait 30");
         Get<Settings>().TimerInt[0] = 42;
         Engine.Quit();
         Program.Boot();
         Assert.False(Active("NewGamePanel"));
-        Assert.Equal(500, (long)Ms.Money);
+        Assert.Equal(400, (long)Ms.Money);
         Assert.Equal(30, (int)Ms.IO);
         Assert.Equal(1, (int)Ms.OH);
         Assert.Equal(120, (int)Ms.MinXP);
@@ -51,9 +52,12 @@ public class MenuTests : GameTest
         Assert.Equal(4, (long)You.AllVideo);
         Assert.Equal("Канал", (string)You.NameChannel);
         Assert.Equal(1, (int)Get<ShopScript>().IntShopItem[0]);
-        Assert.Equal(4.5f, (float)You.PlayVideo[3]);
+        Assert.Equal(19.5f, (float)You.PlayVideo[3]);
         Assert.Equal(1, (int)Get<BiznesScript>().BiznesList[0].CheckBuy);
         Assert.True(Get<Settings>().TimerInt[0] > 40);
+        Run("wait 1", "press CreateVideo 0");
+        Assert.Equal("Отбираем материал", Text("InfoVideo1"));
+        Assert.True(Commands.Find("InfoImage").GetComponent<Image>().fillAmount > 0.37f);
     }
 
     [Fact]
@@ -62,7 +66,7 @@ public class MenuTests : GameTest
         NewGame();
         Ms.MinXP = 490;
         Ms.Skills[3] = 400;
-        Run("press CreateVideo 0", "press CreateVideo 1", "wait 21");
+        Run("press CreateVideo 0", "press CreateVideo 1", "wait 81");
         Assert.Equal(2, (int)Ms.Lvl);
         Assert.Equal(1, (int)Ms.OH);
         Assert.Equal(600, (int)Ms.MaxXP);
@@ -82,17 +86,20 @@ public class MenuTests : GameTest
         Assert.Equal(0, (int)Ms.OH);
         Assert.Equal("1", Text("SkillIntText0"));
         Assert.Equal(0.5f, (float)You.DopProcPodpis);
-        Assert.Equal(4.75f, (float)You.PlayVideo[0]);
+        Assert.Equal(19.75f, (float)You.PlayVideo[0]);
     }
 
     [Fact]
     public void J4_SkillTwoStopsAt75()
     {
         NewGame();
-        Ms.Skills[2] = 75; Ms.OH = 1;
-        Run("press SkillUP 2");
+        Ms.OH = 76;
+        for (int i = 0; i < 76; i++) Run("press SkillUP 2");
         Assert.Equal(1, (int)Ms.OH);
         Assert.Equal(75, (int)Ms.Skills[2]);
+        Assert.All(You.PlayVideo, stage => Assert.True(stage > 0));
+        Run("press CreateVideo 1", "wait 2");
+        Assert.Equal("Отбираем материал", Text("InfoVideo1"));
         Ms.OH = 0;
         Run("press SkillUP 2");
         Assert.Equal("К сожалению у вас больше нет возможности прокачать этот скилл", Text("ErrorText"));
@@ -193,15 +200,15 @@ public class MenuTests : GameTest
         Run("press CreateVideo 1");
         Assert.Equal(900, (long)Ms.Money);
         Assert.Equal("Снимаем видео", Text("InfoVideo1"));
-        Run("wait 6");
+        Run("wait 21");
         Assert.Equal("Отбираем материал", Text("InfoVideo1"));
-        Run("wait 5");
+        Run("wait 20");
         Assert.Equal("Монтируем видео", Text("InfoVideo1"));
-        Run("wait 5");
+        Run("wait 20");
         Assert.Equal("Заливаем на канал", Text("InfoVideo1"));
         Run("press CreateVideo 0");
         Assert.Equal(new Vector2(0, 0), At("ProgressPanel"));
-        Run("wait 5");
+        Run("wait 20");
         Assert.Equal("Видео успешно загружено на канал и скоро начнет набирать просмотры", Text("InfoVideo3"));
         Assert.Equal(1, (long)You.AllVideo);
         Assert.Equal(25, (int)Ms.MinXP);
@@ -215,7 +222,7 @@ public class MenuTests : GameTest
     {
         NewGame();
         Ms.Skills[3] = -4000;
-        Run("press CreateVideo 0", "press CreateVideo 1", "wait 21");
+        Run("press CreateVideo 0", "press CreateVideo 1", "wait 81");
         Assert.Equal("Во время загрузки видео на канал, интернет внезапно отключился", Text("InfoVideo3"));
         Assert.Equal("Попробовать заного", Text("CreateVideo 3"));
         Assert.Equal(0, (long)You.AllVideo);
@@ -223,7 +230,7 @@ public class MenuTests : GameTest
         Run("press CreateVideo 3");
         Assert.Equal(800, (long)Ms.Money);
         Assert.Equal("Заливаем на канал", Text("InfoVideo1"));
-        Run("wait 5");
+        Run("wait 20");
         Assert.Equal(1, (long)You.AllVideo);
     }
 
@@ -243,11 +250,22 @@ public class MenuTests : GameTest
         Assert.Equal("К сожалению, у вас не куплены VR ОЧКИ, чтобы снимать это", Text("InfoVideo2"));
         Run("press Tochnee 0", "press CreateVideo 1");
         Assert.Equal("К сожалению, у вас не куплен игровой руль, чтобы снимать это", Text("InfoVideo2"));
-        Assert.Equal(0, (long)You.CheckCreatVideo);
         Get<ShopScript>().IntShopItem[11] = 3;
+        Ms.Money = 100;
         Run("press CreateVideo 1");
+        Assert.Equal("На вашем балансе недостаточно денег для такого бюджета", Text("InfoVideo2"));
+        Run("press Close VideoErrorPanel", "press Tochnee 1", "press CreateVideo 1");
+        Assert.Equal("На вашем балансе недостаточно денег для такого бюджета", Text("InfoVideo2"));
+        Assert.Equal(0, (long)You.CheckCreatVideo);
+        Assert.Equal(100, (long)Ms.Money);
+        Ms.Money = 5000; Ms.Skills[3] = 400;
+        Run("press Close VideoErrorPanel", "press CreateVideo 1");
+        Assert.False(Active("VideoErrorPanel"));
         Assert.Equal(1, (long)You.CheckCreatVideo);
-        Assert.Equal(4300, (long)Ms.Money);
+        Assert.Equal(4400, (long)Ms.Money);
+        Run("wait 81", "press CreateVideo 3", "press Tochnee 0", "press CreateVideo 1");
+        Assert.False(Active("VideoErrorPanel"));
+        Assert.Equal(1, (long)You.CheckCreatVideo);
     }
 
     [Fact]
@@ -256,7 +274,7 @@ public class MenuTests : GameTest
         NewGame();
         Ms.Skills[3] = 400;
         for (int i = 0; i < 11; i++)
-            Run("press CreateVideo 1", "wait 21", "press CreateVideo 3");
+            Run("press CreateVideo 1", "wait 81", "press CreateVideo 3");
         Assert.Equal(10, (int)You.DirectCheck);
         Assert.Equal(1000 - 11 * 100 + 10 * 100 + 250, (long)Ms.Money);
         Engine.Quit();
@@ -282,6 +300,7 @@ public class MenuTests : GameTest
         Assert.True(Active("DostPodFon"));
         Assert.Equal("AchievementDone", Commands.Find("DostVid").GetComponent<Image>().sprite.name);
         Assert.Equal("AchievementLocked", Commands.Find("DostPros").GetComponent<Image>().sprite.name);
+        Assert.Equal("AchievementLocked", Commands.Find("DostBiz").GetComponent<Image>().sprite.name);
     }
 
     [Fact]

@@ -142,7 +142,7 @@ public class SpeedTests : GameTest
         var ms = Get<MainScript>();
         ms.Lvl = 3; ms.MaxXP = 700; ms.Skills[3] = 400;
         Get<Settings>().TimerInt[3] = 30;
-        Run("press CreateVideo 1", "wait 21", "press PlayGame 1");
+        Run("press CreateVideo 1", "wait 81", "press PlayGame 1");
         Assert.Equal(700, (int)Speed.MaxXP);
         Assert.Equal(30, (int)Speed.TimerInt[3]);
     }
