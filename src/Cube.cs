@@ -10,6 +10,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
+using System.Globalization;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 public class Cube : MonoBehaviour {
@@ -83,7 +84,7 @@ public class Cube : MonoBehaviour {
         	// The order here fixes the indices LoadStringMain reads: money, level, experience,
         	// cap, IO, OH, four skills, then four multipliers, 14 values in all.
         	SaveOneStringMain += Money + "," + Lvl + "," + MinXP + "," + MaxXP + "," + IO + "," + OH + "," + Skills[0] + "," + Skills[1] + "," + Skills[2] + "," + Skills[3] + "," +
-			DopXP + "," + DopBiznes + "," + DopUdacha + "," + DopObmenIO;
+			DopXP.ToString(CultureInfo.InvariantCulture) + "," + DopBiznes.ToString(CultureInfo.InvariantCulture) + "," + DopUdacha.ToString(CultureInfo.InvariantCulture) + "," + DopObmenIO.ToString(CultureInfo.InvariantCulture);
         	ObscuredPrefs.SetString("MenuSave", SaveOneStringMain);
     	}
 
@@ -103,10 +104,10 @@ public class Cube : MonoBehaviour {
 			// A string holding only the first ten values loads without the multipliers, which then
 			// keep their current values.
 			if(LoadMain.Length > 10) {
-				DopXP = float.Parse(LoadMain[10]);
-				DopBiznes = float.Parse(LoadMain[11]);
-				DopUdacha = float.Parse(LoadMain[12]);
-				DopObmenIO = float.Parse(LoadMain[13]);
+				DopXP = float.Parse(LoadMain[10], CultureInfo.InvariantCulture);
+				DopBiznes = float.Parse(LoadMain[11], CultureInfo.InvariantCulture);
+				DopUdacha = float.Parse(LoadMain[12], CultureInfo.InvariantCulture);
+				DopObmenIO = float.Parse(LoadMain[13], CultureInfo.InvariantCulture);
 			}
     	}
 
@@ -119,10 +120,10 @@ public class Cube : MonoBehaviour {
 		public void LoadStringTimer() {
         	SaveOneStringTimer = ObscuredPrefs.GetString("TimerSave");
         	LoadTimer = SaveOneStringTimer.Split(',');
-			TimerInt[0] = (int)float.Parse(LoadTimer[0]);
-			TimerInt[1] = (int)float.Parse(LoadTimer[1]);
-			TimerInt[2] = (int)float.Parse(LoadTimer[2]);
-			TimerInt[3] = (int)float.Parse(LoadTimer[3]);
+			TimerInt[0] = (int)float.Parse(LoadTimer[0], CultureInfo.InvariantCulture);
+			TimerInt[1] = (int)float.Parse(LoadTimer[1], CultureInfo.InvariantCulture);
+			TimerInt[2] = (int)float.Parse(LoadTimer[2], CultureInfo.InvariantCulture);
+			TimerInt[3] = (int)float.Parse(LoadTimer[3], CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>

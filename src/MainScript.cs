@@ -3,6 +3,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
+using System.Globalization;
 
 
 public class MainScript : MonoBehaviour {
@@ -131,6 +132,9 @@ public class MainScript : MonoBehaviour {
 					gameObject.GetComponent<YoutubeScript> ().PlayVideo[1]-=0.25f;
 					gameObject.GetComponent<YoutubeScript> ().PlayVideo[2]-=0.25f;
 					gameObject.GetComponent<YoutubeScript> ().PlayVideo[3]-=0.25f;
+				} else {
+					ErrorPanel.SetActive(true);
+					ErrorText.text="К сожалению у вас больше нет возможности прокачать этот скилл";
 				}} else {
 				if (Skills[2]==75){
 					ErrorPanel.SetActive(true);
@@ -206,7 +210,7 @@ public class MainScript : MonoBehaviour {
 //Сохранение деталей игры
 	public void SaveStringMain () {
 		SaveOneStringMain = null; //Очищаем String
-		SaveOneStringMain = SaveOneStringMain + Money + "," + Lvl + "," + MinXP + "," + MaxXP + "," + IO + "," + OH + "," + Skills[0] +  "," + Skills[1] + "," + Skills[2] + "," + Skills[3] + "," + DopXP + "," + DopBiznes + "," + DopUdacha + "," + DopObmenIO; //Массив для сохранения
+		SaveOneStringMain = SaveOneStringMain + Money + "," + Lvl + "," + MinXP + "," + MaxXP + "," + IO + "," + OH + "," + Skills[0] +  "," + Skills[1] + "," + Skills[2] + "," + Skills[3] + "," + DopXP.ToString(CultureInfo.InvariantCulture) + "," + DopBiznes.ToString(CultureInfo.InvariantCulture) + "," + DopUdacha.ToString(CultureInfo.InvariantCulture) + "," + DopObmenIO.ToString(CultureInfo.InvariantCulture); //Массив для сохранения
 		ObscuredPrefs.SetString ("MenuSave", SaveOneStringMain);
 	}
 	public void LoadStringMain (){
@@ -223,7 +227,7 @@ public class MainScript : MonoBehaviour {
 		Skills[2] = int.Parse (LoadMain [8]);
 		Skills[3] = int.Parse (LoadMain [9]);
 		if (LoadMain.Length>10){
-			DopXP = float.Parse (LoadMain [10]); DopBiznes = float.Parse (LoadMain [11]); DopUdacha = float.Parse (LoadMain [12]);DopObmenIO = float.Parse(LoadMain[13]);
+			DopXP = float.Parse (LoadMain [10], CultureInfo.InvariantCulture); DopBiznes = float.Parse (LoadMain [11], CultureInfo.InvariantCulture); DopUdacha = float.Parse (LoadMain [12], CultureInfo.InvariantCulture);DopObmenIO = float.Parse(LoadMain[13], CultureInfo.InvariantCulture);
 		}	
 	}
 }

@@ -47,7 +47,7 @@ public class RoomGeneration : MonoBehaviour
                 GO = Instantiate(tilePrefabs[0]);
         GO.transform.SetParent(transform);
         // Each tile gets a random height offset between -1.8 and 0.9 from this object's y.
-        GO.transform.position = new Vector3(transform.position.x * spawnZ, transform.position.y + Random.Range(-1.8f, 0.9f), 5);
+        GO.transform.position = new Vector3(transform.position.x + spawnZ, transform.position.y + Random.Range(-1.8f, 0.9f), 5);
         spawnZ += tileLength;
         activeTiles.Add(GO);
     }

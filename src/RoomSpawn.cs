@@ -49,7 +49,7 @@ public class RoomSpawn : MonoBehaviour
         GameObject go;
         go = Instantiate(tilePrefabs[0]);
         go.transform.SetParent(transform);
-        go.transform.position = new Vector3(transform.position.x, transform.position.y * spawnZ, 5);
+        go.transform.position = new Vector3(transform.position.x, transform.position.y + spawnZ, 5);
         spawnZ += tileLength;
         activeTiles.Add(go);
     }

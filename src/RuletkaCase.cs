@@ -151,16 +151,16 @@ public class OpenBonus : MonoBehaviour {
 
         if(index == 0) {
         if(CaseB[BonusRandom].Money != 0) {
-        // The credited amount is truncated, so 25 becomes 37.
-        SpawnObject.GetComponent<ItemBonus>().BonusText.text = ((int)CaseB[BonusRandom].Money * 1.5).ToString();
+        // The shown and credited amount is truncated, so 25 becomes 37.
+        SpawnObject.GetComponent<ItemBonus>().BonusText.text = ((int)((int)CaseB[BonusRandom].Money * 1.5)).ToString();
         SpawnObject.GetComponent<ItemBonus>().Money = (int)((int)CaseB[BonusRandom].Money * 1.5);
         }
         if(CaseB[BonusRandom].OH != 0) {
-        SpawnObject.GetComponent<ItemBonus>().BonusText.text = ((int)CaseB[BonusRandom].OH * 1.5).ToString();
+        SpawnObject.GetComponent<ItemBonus>().BonusText.text = ((int)((int)CaseB[BonusRandom].OH * 1.5)).ToString();
         SpawnObject.GetComponent<ItemBonus>().OH = (int)((int)CaseB[BonusRandom].OH * 1.5);
         }
         if(CaseB[BonusRandom].IO != 0) {
-        SpawnObject.GetComponent<ItemBonus>().BonusText.text = ((int)CaseB[BonusRandom].IO * 1.5).ToString();
+        SpawnObject.GetComponent<ItemBonus>().BonusText.text = ((int)((int)CaseB[BonusRandom].IO * 1.5)).ToString();
         SpawnObject.GetComponent<ItemBonus>().IO = (int)((int)CaseB[BonusRandom].IO * 1.5);
         }
         } else {

@@ -3,6 +3,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
+using System.Globalization;
 
 public class Settings : MonoBehaviour {
     public ShopScript ShopPanel;
@@ -94,17 +95,17 @@ public class Settings : MonoBehaviour {
 
     public void SaveStringTimer() {
         SaveOneStringTimer = null;
-        SaveOneStringTimer += TimerInt[0] + "," + TimerInt[1] + "," + TimerInt[2] + "," + TimerInt[3];
+        SaveOneStringTimer += TimerInt[0].ToString(CultureInfo.InvariantCulture) + "," + TimerInt[1].ToString(CultureInfo.InvariantCulture) + "," + TimerInt[2].ToString(CultureInfo.InvariantCulture) + "," + TimerInt[3].ToString(CultureInfo.InvariantCulture);
         ObscuredPrefs.SetString("TimerSave", SaveOneStringTimer);
     }
 
     public void LoadStringTimer() {
         SaveOneStringTimer = ObscuredPrefs.GetString("TimerSave");
         LoadTimer = SaveOneStringTimer.Split(',');
-        TimerInt[0] = float.Parse(LoadTimer[0]);
-        TimerInt[1] = float.Parse(LoadTimer[1]);
-        TimerInt[2] = float.Parse(LoadTimer[2]);
-        TimerInt[3] = float.Parse(LoadTimer[3]);
+        TimerInt[0] = float.Parse(LoadTimer[0], CultureInfo.InvariantCulture);
+        TimerInt[1] = float.Parse(LoadTimer[1], CultureInfo.InvariantCulture);
+        TimerInt[2] = float.Parse(LoadTimer[2], CultureInfo.InvariantCulture);
+        TimerInt[3] = float.Parse(LoadTimer[3], CultureInfo.InvariantCulture);
     }
 
     public void StartAllCorutines(int index) {

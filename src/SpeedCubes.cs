@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using System.Globalization;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 public class SpeedCubes : MonoBehaviour
@@ -49,7 +50,7 @@ public class SpeedCubes : MonoBehaviour
     {
         SaveOneStringMain = null;
         // LoadStringMain reads the fields back in this order; entries 10–13 are the float bonuses.
-        SaveOneStringMain += Money + "," + Lvl + "," + MinXP + "," + MaxXP + "," + IO + "," + OH + "," + Skills[0] + "," + Skills[1] + "," + Skills[2] + ","+ Skills[3] + "," + DopXP + "," + DopBiznes + "," + DopUdacha + ","+ DopObmenIO;
+        SaveOneStringMain += Money + "," + Lvl + "," + MinXP + "," + MaxXP + "," + IO + "," + OH + "," + Skills[0] + "," + Skills[1] + "," + Skills[2] + ","+ Skills[3] + "," + DopXP.ToString(CultureInfo.InvariantCulture) + "," + DopBiznes.ToString(CultureInfo.InvariantCulture) + "," + DopUdacha.ToString(CultureInfo.InvariantCulture) + ","+ DopObmenIO.ToString(CultureInfo.InvariantCulture);
         ObscuredPrefs.SetString("MenuSave", SaveOneStringMain);
     }
     
@@ -70,10 +71,10 @@ public class SpeedCubes : MonoBehaviour
         // If the string has only ten fields, the four bonuses keep their current values.
         if(LoadMain.Length > 10)
         {
-            DopXP = float.Parse(LoadMain[10]);
-            DopBiznes = float.Parse(LoadMain[11]);
-            DopUdacha = float.Parse(LoadMain[12]);
-            DopObmenIO = float.Parse(LoadMain[13]);
+            DopXP = float.Parse(LoadMain[10], CultureInfo.InvariantCulture);
+            DopBiznes = float.Parse(LoadMain[11], CultureInfo.InvariantCulture);
+            DopUdacha = float.Parse(LoadMain[12], CultureInfo.InvariantCulture);
+            DopObmenIO = float.Parse(LoadMain[13], CultureInfo.InvariantCulture);
         }
     }
 
@@ -87,10 +88,10 @@ public class SpeedCubes : MonoBehaviour
     {
         SaveOneStringTimer = ObscuredPrefs.GetString("TimerSave");
         LoadTimer = SaveOneStringTimer.Split(","[0]);
-        TimerInt[0] = (int)float.Parse(LoadTimer[0]);
-        TimerInt[1] = (int)float.Parse(LoadTimer[1]);
-        TimerInt[2] = (int)float.Parse(LoadTimer[2]);
-        TimerInt[3] = (int)float.Parse(LoadTimer[3]);
+        TimerInt[0] = (int)float.Parse(LoadTimer[0], CultureInfo.InvariantCulture);
+        TimerInt[1] = (int)float.Parse(LoadTimer[1], CultureInfo.InvariantCulture);
+        TimerInt[2] = (int)float.Parse(LoadTimer[2], CultureInfo.InvariantCulture);
+        TimerInt[3] = (int)float.Parse(LoadTimer[3], CultureInfo.InvariantCulture);
     }
 
     void Awake()

@@ -39,7 +39,7 @@ public class TimeCheck : MonoBehaviour {
         if (YOU.CheckIntV == 7)
         {
             int Rand = UnityEngine.Random.Range(0, 100);
-            if (Rand > 90) {
+            if (Rand >= 90) {
                 RandomCP = 0;
             }
             if (Rand < 90 && Rand>=80) {
@@ -68,7 +68,7 @@ public class TimeCheck : MonoBehaviour {
         if (YOU.CheckIntV == 6)
         {
             int Rand = UnityEngine.Random.Range(0, 100);
-            if (Rand > 85) {
+            if (Rand >= 85) {
                 RandomCP = 0;
             }
             if (Rand < 85 && Rand>=70) {
@@ -94,7 +94,7 @@ public class TimeCheck : MonoBehaviour {
         if (YOU.CheckIntV == 5)
         {
             int Rand = UnityEngine.Random.Range(0, 100);
-            if (Rand > 80) {
+            if (Rand >= 80) {
                 RandomCP = 0;
             }
             if (Rand < 80 && Rand>=65) {
@@ -117,7 +117,7 @@ public class TimeCheck : MonoBehaviour {
         if (YOU.CheckIntV == 4)
         {
             int Rand = UnityEngine.Random.Range(0, 100);
-            if (Rand > 80) {
+            if (Rand >= 80) {
                 RandomCP = 0;
             }
             if (Rand < 80 && Rand>=60) {
@@ -137,7 +137,7 @@ public class TimeCheck : MonoBehaviour {
         if (YOU.CheckIntV == 3)
         {
             int Rand = UnityEngine.Random.Range(0, 100);
-            if (Rand > 75) {
+            if (Rand >= 75) {
                 RandomCP = 0;
             }
             if (Rand < 75 && Rand>=50) {
@@ -154,7 +154,7 @@ public class TimeCheck : MonoBehaviour {
         if (YOU.CheckIntV == 2)
         {
             int Rand = UnityEngine.Random.Range(0, 100);
-            if (Rand > 70) {
+            if (Rand >= 70) {
                 RandomCP = 0;
             }
             if (Rand < 70 && Rand>=35) {
@@ -168,7 +168,7 @@ public class TimeCheck : MonoBehaviour {
         if (YOU.CheckIntV == 1)
         {
             int Rand = UnityEngine.Random.Range(0, 100);
-            if (Rand > 50) {
+            if (Rand >= 50) {
                 RandomCP = 0;
             }
             if (Rand < 50) {
@@ -215,7 +215,7 @@ public class TimeCheck : MonoBehaviour {
                 }
                 Od += UnityEngine.Random.Range(YOU.PPY[YOU.CheckIntV].ОtpisMin, YOU.PPY[YOU.CheckIntV].ОtpisMax);
                 float ProcOtp = UnityEngine.Random.Range(0f, 100f);
-                if (ProcOtp < 3.5f - SkillsMod + YOU.MCameraObject.DopUdacha)
+                if (ProcOtp < 3.5f - SkillsMod - YOU.MCameraObject.DopUdacha)
                 {
                     Od += (int)(Pr / 100 * UnityEngine.Random.Range(0.25f, 0.5f));
                 }
@@ -227,8 +227,8 @@ public class TimeCheck : MonoBehaviour {
             {
                 Pr += (int)(YOU.Podpischiki / 100 * UnityEngine.Random.Range(0.75f, 1.5f));
             }
-            Pr += (int)(Pr / 100 * (float)YOU.DopProcProsm);
-            Pd += (int)(Pd / 100 * (float)YOU.DopProcPodpis);
+            Pr += (int)(Pr / 100f * (float)YOU.DopProcProsm);
+            Pd += (int)(Pd / 100f * (float)YOU.DopProcPodpis);
 
             Pr = TimerYoutube * Pr;
             Pd = TimerYoutube * Pd;
@@ -244,8 +244,9 @@ public class TimeCheck : MonoBehaviour {
             YOU.Like += lk;
             YOU.Prosmotri += Pr;
             YOU.Dislike += dlk;
-            gameObject.GetComponent<MainScript>().Money += (mn + Money);
+            Money += mn;
         }
+        gameObject.GetComponent<MainScript>().Money += Money;
         ObscuredPrefs.SetInt("YoutubeTimer", 0);
     }
 
@@ -263,7 +264,7 @@ public class TimeCheck : MonoBehaviour {
         } else if (ts.Days > 9 && ts.Days < 21) {
             TextDays = checkD[2];
         } else {
-            checkint = int.Parse(ts.Days.ToString().Substring(1, 1));
+            checkint = ts.Days % 10;
         if (checkint == 1) {
                 TextDays = checkD[0];
             } else if (checkint>1 && checkint<5)
@@ -383,7 +384,7 @@ public class TimeCheck : MonoBehaviour {
                 }
                 Od += UnityEngine.Random.Range(YOU.PPY[YOU.CheckIntV].ОtpisMin, YOU.PPY[YOU.CheckIntV].ОtpisMax);
                 float ProcOtp = UnityEngine.Random.Range(0f, 100f);
-                if (ProcOtp < 3.5f - SkillsMod + YOU.MCameraObject.DopUdacha)
+                if (ProcOtp < 3.5f - SkillsMod - YOU.MCameraObject.DopUdacha)
                 {
                     Od += (int)(Pr / 100 * UnityEngine.Random.Range(0.25f, 0.5f));
                 }
@@ -396,23 +397,23 @@ public class TimeCheck : MonoBehaviour {
             {
                 Pr += (int)(YOU.Podpischiki / 100 * UnityEngine.Random.Range(0.75f, 1.5f));
             }
-            Pr += (int)(Pr / 100 * (float)YOU.DopProcProsm);
-            Pd += (int)(Pd / 100 * (float)YOU.DopProcPodpis);
+            Pr += (int)(Pr / 100f * (float)YOU.DopProcProsm);
+            Pd += (int)(Pd / 100f * (float)YOU.DopProcPodpis);
 
             if (ObscuredPrefs.GetString("DonatCheck") == "WEDushiiRak")
             {
-                Pr = Min * Pr / 40;
-                Pd = Min * Pd / 40;
-                Od = Min * Od / 40;
-                lk = Min * lk / 40;
-                dlk = Min * dlk / 40;
+                Pr = (int)((long)Min * Pr / 40);
+                Pd = (int)((long)Min * Pd / 40);
+                Od = (int)((long)Min * Od / 40);
+                lk = (int)((long)Min * lk / 40);
+                dlk = (int)((long)Min * dlk / 40);
             } else
             {
-                Pr = Min * Pr / 80;
-                Pd = Min * Pd / 80;
-                Od = Min * Od / 80;
-                lk = Min * lk / 80;
-                dlk = Min * dlk / 80;
+                Pr = (int)((long)Min * Pr / 80);
+                Pd = (int)((long)Min * Pd / 80);
+                Od = (int)((long)Min * Od / 80);
+                lk = (int)((long)Min * lk / 80);
+                dlk = (int)((long)Min * dlk / 80);
             }
 
             mn = (int)(Pr / 1000 * (long)YOU.PartnerkaMoney);
@@ -423,13 +424,13 @@ public class TimeCheck : MonoBehaviour {
             YOU.Like += lk;
             YOU.Prosmotri += Pr;
             YOU.Dislike += dlk;
-            gameObject.GetComponent<MainScript>().Money += (mn + Money);
 
             TextInfo[2].text = Pd + " ЧЕЛ.";
             TextInfo[3].text = Od + " ЧЕЛ.";
             TextInfo[4].text = Pr.ToString();
             Money += mn;
         }
+        gameObject.GetComponent<MainScript>().Money += Money;
         TextInfo[0].text = finalstring;
         TextInfo[1].text = Money + " РУБ.";
     }

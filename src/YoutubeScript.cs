@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
+using System.Globalization;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine.Purchasing;
 
@@ -80,7 +81,7 @@ public class YoutubeScript : MonoBehaviour
     {
         LvlTime = ((int)MCameraObject.Lvl * 0.20f);
 
-        AllTimeVideo = (PlayVideo[0] + PlayVideo[1] + PlayVideo[2] + PlayVideo[3]);
+        AllTimeVideo = (PlayVideo[0] + PlayVideo[1] + PlayVideo[2] + PlayVideo[3] + LvlTime);
 
         RaschetTime = (1 / AllTimeVideo);
 
@@ -269,6 +270,11 @@ public class YoutubeScript : MonoBehaviour
             if(CheckLoadVideo == 1)
             {
                 PanelYoutubs[7].SetActive(false);
+            }
+            else if(MCameraObject.Money < YCameraObject.IntMoney)
+            {
+                PanelYoutubs[5].SetActive(true);
+                InfoVideo[2].text = "На вашем балансе недостаточно денег для такого бюджета";
             }
             else
             {
@@ -675,7 +681,7 @@ public class YoutubeScript : MonoBehaviour
     {
         SaveOneStringYou = "";
 
-        SaveOneStringYou += NameChannel + "," + Podpischiki + "," + Prosmotri + "," + Like + "," + Dislike + "," + AllVideo + "," + PartnerkaMoney + "," + CheckCreatVideo + "," + DopProcPodpis + "," + DopProcProsm + "," + PlayVideo[0] + "," + PlayVideo[1] + "," + PlayVideo[2] + "," + PlayVideo[3] + "," + DirectCheck;
+        SaveOneStringYou += NameChannel + "," + Podpischiki + "," + Prosmotri + "," + Like + "," + Dislike + "," + AllVideo + "," + PartnerkaMoney + "," + CheckCreatVideo + "," + DopProcPodpis.ToString(CultureInfo.InvariantCulture) + "," + DopProcProsm.ToString(CultureInfo.InvariantCulture) + "," + PlayVideo[0].ToString(CultureInfo.InvariantCulture) + "," + PlayVideo[1].ToString(CultureInfo.InvariantCulture) + "," + PlayVideo[2].ToString(CultureInfo.InvariantCulture) + "," + PlayVideo[3].ToString(CultureInfo.InvariantCulture) + "," + DirectCheck;
 
         ObscuredPrefs.SetString("YoutubeSave" , SaveOneStringYou);
     }
@@ -690,23 +696,23 @@ public class YoutubeScript : MonoBehaviour
 
         NameChannel = LoadMain[0];
 
-        Podpischiki = int.Parse(LoadMain[1]);
-        Prosmotri = int.Parse(LoadMain[2]);
-        Like = int.Parse(LoadMain[3]);
-        Dislike = int.Parse(LoadMain[4]);
-        AllVideo = int.Parse(LoadMain[5]);
+        Podpischiki = long.Parse(LoadMain[1]);
+        Prosmotri = long.Parse(LoadMain[2]);
+        Like = long.Parse(LoadMain[3]);
+        Dislike = long.Parse(LoadMain[4]);
+        AllVideo = long.Parse(LoadMain[5]);
 
         PartnerkaMoney = int.Parse(LoadMain[6]);
 
         CheckCreatVideo = int.Parse(LoadMain[7]);
 
-        DopProcPodpis = float.Parse(LoadMain[8]);
-        DopProcProsm = float.Parse(LoadMain[9]);
+        DopProcPodpis = float.Parse(LoadMain[8], CultureInfo.InvariantCulture);
+        DopProcProsm = float.Parse(LoadMain[9], CultureInfo.InvariantCulture);
 
-        PlayVideo[0] = float.Parse(LoadMain[10]);
-        PlayVideo[1] = float.Parse(LoadMain[11]);
-        PlayVideo[2] = float.Parse(LoadMain[12]);
-        PlayVideo[3] = float.Parse(LoadMain[13]);
+        PlayVideo[0] = float.Parse(LoadMain[10], CultureInfo.InvariantCulture);
+        PlayVideo[1] = float.Parse(LoadMain[11], CultureInfo.InvariantCulture);
+        PlayVideo[2] = float.Parse(LoadMain[12], CultureInfo.InvariantCulture);
+        PlayVideo[3] = float.Parse(LoadMain[13], CultureInfo.InvariantCulture);
 
         if(LoadMain.Length > 14)
         {
@@ -744,7 +750,7 @@ public class YoutubeScript : MonoBehaviour
         {
             int CheckRandom = UnityEngine.Random.Range(0 , 100);
 
-            if(CheckRandom > 90) { RandomCP = 0; }
+            if(CheckRandom >= 90) { RandomCP = 0; }
             if(CheckRandom < 90 && CheckRandom >= 80) { RandomCP = 1; }
             if(CheckRandom < 80 && CheckRandom >= 60) { RandomCP = 2; }
             if(CheckRandom < 60 && CheckRandom >= 50) { RandomCP = 3; }
@@ -757,7 +763,7 @@ public class YoutubeScript : MonoBehaviour
         {
             int CheckRandom = UnityEngine.Random.Range(0 , 100);
 
-            if(CheckRandom > 85) { RandomCP = 0; }
+            if(CheckRandom >= 85) { RandomCP = 0; }
             if(CheckRandom < 85 && CheckRandom >= 70) { RandomCP = 1; }
             if(CheckRandom < 70 && CheckRandom >= 55) { RandomCP = 2; }
             if(CheckRandom < 55 && CheckRandom >= 40) { RandomCP = 3; }
@@ -769,7 +775,7 @@ public class YoutubeScript : MonoBehaviour
         {
             int CheckRandom = UnityEngine.Random.Range(0 , 100);
 
-            if(CheckRandom > 80) { RandomCP = 0; }
+            if(CheckRandom >= 80) { RandomCP = 0; }
             if(CheckRandom < 80 && CheckRandom >= 65) { RandomCP = 1; }
             if(CheckRandom < 65 && CheckRandom >= 50) { RandomCP = 2; }
             if(CheckRandom < 50 && CheckRandom >= 35) { RandomCP = 3; }
@@ -780,7 +786,7 @@ public class YoutubeScript : MonoBehaviour
         {
             int CheckRandom = UnityEngine.Random.Range(0 , 100);
 
-            if(CheckRandom > 80) { RandomCP = 0; }
+            if(CheckRandom >= 80) { RandomCP = 0; }
             if(CheckRandom < 80 && CheckRandom >= 60) { RandomCP = 1; }
             if(CheckRandom < 60 && CheckRandom >= 40) { RandomCP = 2; }
             if(CheckRandom < 40 && CheckRandom >= 20) { RandomCP = 3; }
@@ -790,7 +796,7 @@ public class YoutubeScript : MonoBehaviour
         {
             int CheckRandom = UnityEngine.Random.Range(0 , 100);
 
-            if(CheckRandom > 75) { RandomCP = 0; }
+            if(CheckRandom >= 75) { RandomCP = 0; }
             if(CheckRandom < 75 && CheckRandom >= 50) { RandomCP = 1; }
             if(CheckRandom < 50 && CheckRandom >= 25) { RandomCP = 2; }
             if(CheckRandom < 25) { RandomCP = 3; }
@@ -799,7 +805,7 @@ public class YoutubeScript : MonoBehaviour
         {
             int CheckRandom = UnityEngine.Random.Range(0 , 100);
 
-            if(CheckRandom > 70) { RandomCP = 0; }
+            if(CheckRandom >= 70) { RandomCP = 0; }
             if(CheckRandom < 70 && CheckRandom >= 35) { RandomCP = 1; }
             if(CheckRandom < 35) { RandomCP = 2; }
         } 
@@ -807,7 +813,7 @@ public class YoutubeScript : MonoBehaviour
         {
             int CheckRandom = UnityEngine.Random.Range(0 , 100);
 
-            if(CheckRandom > 50) { RandomCP = 0; }
+            if(CheckRandom >= 50) { RandomCP = 0; }
             if(CheckRandom < 50) { RandomCP = 1; }
         }            
         if(CheckIntV == 0)
@@ -911,7 +917,7 @@ public class YoutubeScript : MonoBehaviour
 
                     float CheckOtp = UnityEngine.Random.Range(0f , 100f);
 
-                    if(CheckOtp < 3.5f - (Udacha) + (float)MCameraObject.DopUdacha)
+                    if(CheckOtp < 3.5f - (Udacha + (float)MCameraObject.DopUdacha))
                     {
                         Otp += (int)(P / 100 * UnityEngine.Random.Range(0.25f , 0.5f));
                     }
@@ -927,8 +933,8 @@ public class YoutubeScript : MonoBehaviour
                     P += (int)(Podpischiki / 100 * UnityEngine.Random.Range(0.75f , 1.5f));
                 }
 
-                P += (int)(P / 100 * DopProcProsm);
-                Podp += (int)(Podp / 100 * DopProcPodpis);
+                P += (int)(P / 100f * DopProcProsm);
+                Podp += (int)(Podp / 100f * DopProcPodpis);
 
                 AddPDI = (int)(P / 1000 * (long)PartnerkaMoney);
 

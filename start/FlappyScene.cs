@@ -48,7 +48,7 @@ static class FlappyScene
         Engine.Prefab(tile);
 
         var rooms = new GameObject("RoomGeneration");
-        rooms.transform.localPosition = new Vector3(1, 1, 0);
+        rooms.transform.localPosition = new Vector3(0, 1, 0);
         rooms.AddComponent<RoomGeneration>().tilePrefabs = new[] { tile };
     }
 

@@ -194,7 +194,6 @@ public class FlappyTests : GameTest
             var tile = new GameObject("Tile");
             Engine.Prefab(tile);
             var spawn = new GameObject("RoomSpawn");
-            spawn.transform.localPosition = new Vector3(0, 1, 0);
             spawn.AddComponent<RoomSpawn>().tilePrefabs = new[] { tile };
         });
         Engine.Load(9);

@@ -64,7 +64,7 @@ public class RouletteTests : GameTest
     {
         NewGame();
         Run("press OCBonus 0", "press OPCase 0");
-        var shown = new[] { "150", "375", "7.5", "1500", "1.5", "30", "7500", "4.5", "150" };
+        var shown = new[] { "150", "375", "7", "1500", "1", "30", "7500", "4", "150" };
         var credited = new[] { 150, 375, 7, 1500, 1, 30, 7500, 4, 150 };
         foreach (var t in Tiles())
         {

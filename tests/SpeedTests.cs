@@ -1,4 +1,5 @@
 // Speed Cubes (scene 2): J20 (PlayGame 1), J24 to J26, and issue 8's slips in SpeedCubes.
+using System.Globalization;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
@@ -133,6 +134,22 @@ public class SpeedTests : GameTest
         Run("press FunctionGame 0", "wait 33", "press ButtonsEnd 1");
         Assert.Equal(0, Engine.Scene);
         Assert.Equal(13, (int)Get<MainScript>().IO);
+    }
+
+    [Fact]
+    public void J26_J2_FractionsSurviveTheSavesUnderACommaDecimalCulture()
+    {
+        NewGame();
+        var ms = Get<MainScript>();
+        ms.OH = 1; ms.DopXP = 0.5f;
+        Run("press SkillUP 2");
+        var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        comma.NumberFormat.NumberDecimalSeparator = ",";
+        CultureInfo.CurrentCulture = comma;
+        Run("press PlayGame 1", "press FunctionGame 0", "wait 33", "press ButtonsEnd 1");
+        Assert.Equal(0.5f, (float)Get<MainScript>().DopXP);
+        Assert.Equal(0f, (float)Get<MainScript>().DopBiznes);
+        Assert.Equal(19.75f, (float)Get<YoutubeScript>().PlayVideo[0]);
     }
 
     [Fact]

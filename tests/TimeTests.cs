@@ -68,6 +68,23 @@ public class TimeTests : GameTest
         Assert.Equal(1000, (long)Get<MainScript>().Money);
     }
 
+    [Fact]
+    public void J18_AMonthAwayWithManyVideosDoesNotOverflow()
+    {
+        AwayFor(new TimeSpan(30, 0, 0, 0), 800);
+        Assert.InRange((long)Get<YoutubeScript>().Prosmotri, 27000000, int.MaxValue);
+    }
+
+    [Fact]
+    public void J18_J19_BusinessesEarnWithoutVideos()
+    {
+        AwayFor(new TimeSpan(0, 4, 0, 0), 0);
+        Assert.Equal("60 РУБ.", Text("TextInfo1"));
+        Assert.Equal(1060, (long)Get<MainScript>().Money);
+        Run("press PlayGame 1", "press FunctionGame 0", "wait 130", "press ButtonsEnd 1");
+        Assert.Equal(1080, (long)Get<MainScript>().Money);
+    }
+
     [Theory]
     [InlineData(1, " день ", " час ", " минуту ")]
     [InlineData(2, " дня ", " часа ", " минуты ")]

@@ -39,6 +39,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static implicit operator float(ObscuredFloat v) { return v.value; }
         public override string ToString() { return value.ToString(); }
         public string ToString(string format) { return value.ToString(format); }
+        public string ToString(IFormatProvider provider) { return value.ToString(provider); }
     }
 
     public struct ObscuredString
