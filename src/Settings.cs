@@ -23,9 +23,9 @@ public class Settings : MonoBehaviour {
 
     public void SettingsButtons(int index) {
         if (index == 0)
-            SettingPanel.GetComponent < RectTransform > ().anchoredPosition = new Vector2(0, 0);
+            SettingPanel.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 0);
         if (index == 1)
-            SettingPanel.GetComponent < RectTransform > ().anchoredPosition = new Vector2(6000, 0);
+            SettingPanel.GetComponent<RectTransform>().anchoredPosition = new Vector2(6000, 0);
 
         if (index == 2)
             Application.OpenURL("https://vk.com/examplegamegroup");
@@ -33,12 +33,12 @@ public class Settings : MonoBehaviour {
         if (index == 3) {
             if (ObscuredPrefs.GetInt("MusicSave") == 0) {
                 ObscuredPrefs.SetInt("MusicSave", 1);
-                gameObject.GetComponent < AudioSource > ().enabled = false;
+                gameObject.GetComponent<AudioSource>().enabled = false;
                 ButtonTextMusic.text = "ВКЛЮЧИТЬ";
                 ButtonMusic.sprite = ButtonMusicSprite[1];
             } else {
                 ObscuredPrefs.SetInt("MusicSave", 0);
-                gameObject.GetComponent < AudioSource > ().enabled = true;
+                gameObject.GetComponent<AudioSource>().enabled = true;
                 ButtonTextMusic.text = "ОТКЛЮЧИТЬ";
                 ButtonMusic.sprite = ButtonMusicSprite[0];
             }
@@ -73,8 +73,8 @@ public class Settings : MonoBehaviour {
 
         if (TimerInt[1] > 0)
             StartCoroutine(TimerCurYoutube());
-        else if (gameObject.GetComponent < YoutubeScript > ().CheckCreatVideo == 1)
-            gameObject.GetComponent < YoutubeScript > ().StartTimerYoutube();
+        else if (gameObject.GetComponent<YoutubeScript>().CheckCreatVideo == 1)
+            gameObject.GetComponent<YoutubeScript>().StartTimerYoutube();
 
         if (TimerInt[2] > 0)
             StartCoroutine(ReklamaYoutube());
@@ -84,7 +84,7 @@ public class Settings : MonoBehaviour {
 
 
         if (ObscuredPrefs.GetInt("MusicSave") == 1) {
-            gameObject.GetComponent < AudioSource > ().enabled = false;
+            gameObject.GetComponent<AudioSource>().enabled = false;
             ButtonTextMusic.text = "ВКЛЮЧИТЬ";
             ButtonMusic.sprite = ButtonMusicSprite[1];
         } else {
@@ -124,17 +124,17 @@ public class Settings : MonoBehaviour {
             yield return new WaitForSeconds(1f);
             if (TimerInt[0] != 0) {
                 TimerInt[0] -= 1;
-                gameObject.GetComponent < OpenBonus > ().TextBInfo[2].text = "Осталось ";
-                gameObject.GetComponent < OpenBonus > ().TextBInfo[3].text = TimerInt[0] + " сек";
-                gameObject.GetComponent < OpenBonus > ().ButtonBonus[0].interactable = false;
-                gameObject.GetComponent < OpenBonus > ().ButtonBonus[1].interactable = false;
+                gameObject.GetComponent<OpenBonus>().TextBInfo[2].text = "Осталось ";
+                gameObject.GetComponent<OpenBonus>().TextBInfo[3].text = TimerInt[0] + " сек";
+                gameObject.GetComponent<OpenBonus>().ButtonBonus[0].interactable = false;
+                gameObject.GetComponent<OpenBonus>().ButtonBonus[1].interactable = false;
             }
 
             if (TimerInt[0] <= 0) {
-                gameObject.GetComponent < OpenBonus > ().ButtonBonus[0].interactable = true;
-                gameObject.GetComponent < OpenBonus > ().ButtonBonus[1].interactable = true;
-                gameObject.GetComponent < OpenBonus > ().TextBInfo[2].text = "Реклама (х1.5)";
-                gameObject.GetComponent < OpenBonus > ().TextBInfo[3].text = "Обычно (х1)";
+                gameObject.GetComponent<OpenBonus>().ButtonBonus[0].interactable = true;
+                gameObject.GetComponent<OpenBonus>().ButtonBonus[1].interactable = true;
+                gameObject.GetComponent<OpenBonus>().TextBInfo[2].text = "Реклама (х1.5)";
+                gameObject.GetComponent<OpenBonus>().TextBInfo[3].text = "Обычно (х1)";
                 StopCoroutine(TimerCurBonus());
                 break;
             }
@@ -146,7 +146,7 @@ public class Settings : MonoBehaviour {
             yield return new WaitForSeconds(1f);
             if (TimerInt[1] != 0) {
                 TimerInt[1] -= 1;
-                gameObject.GetComponent < YoutubeScript > ().StartTimerYoutube();
+                gameObject.GetComponent<YoutubeScript>().StartTimerYoutube();
             }
 
             if (TimerInt[1] <= 0) {
@@ -161,12 +161,12 @@ public class Settings : MonoBehaviour {
             yield return new WaitForSeconds(1f);
             if (TimerInt[2] != 0) {
                 TimerInt[2] -= 1;
-                gameObject.GetComponent < Reklama > ().YouCheck.interactable = false;
-                gameObject.GetComponent < Reklama > ().YouText.text = "Осталось " + TimerInt[2] + " сек";
+                gameObject.GetComponent<Reklama>().YouCheck.interactable = false;
+                gameObject.GetComponent<Reklama>().YouText.text = "Осталось " + TimerInt[2] + " сек";
             }
             if (TimerInt[2] <= 0) {
-                gameObject.GetComponent < Reklama > ().YouCheck.interactable = true;
-                gameObject.GetComponent < Reklama > ().YouText.text = "Включить рекламу";
+                gameObject.GetComponent<Reklama>().YouCheck.interactable = true;
+                gameObject.GetComponent<Reklama>().YouText.text = "Включить рекламу";
                 StopCoroutine(ReklamaYoutube());
                 break;
             }
@@ -190,10 +190,10 @@ public class Settings : MonoBehaviour {
 
     public void AllSave() {
         ShopPanel.SaveStringShop();
-        gameObject.GetComponent < MainScript > ().SaveStringMain();
-        gameObject.GetComponent < BiznesScript > ().SaveStringBiznes();
+        gameObject.GetComponent<MainScript>().SaveStringMain();
+        gameObject.GetComponent<BiznesScript>().SaveStringBiznes();
         SaveStringTimer();
-        gameObject.GetComponent < YoutubeScript > ().SaveStringYou();
+        gameObject.GetComponent<YoutubeScript>().SaveStringYou();
         DS.SaveStringDirect();
     }
 
