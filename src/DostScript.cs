@@ -46,7 +46,7 @@ public class DostScript : MonoBehaviour {
 			}
 		} 
 		for (int i = 0; i != DostBiz.Count; i++) {
-			if ((int)BS.BiznesList[0].MoneyBiz+(int)BS.BiznesList[1].MoneyBiz+(int)BS.BiznesList[2].MoneyBiz+(int)BS.BiznesList[3].MoneyBiz>=DostBiz[i].IntZhach){
+			if (BS.BiznesList[0].MoneyBiz+BS.BiznesList[1].MoneyBiz+BS.BiznesList[2].MoneyBiz+BS.BiznesList[3].MoneyBiz>=DostBiz[i].IntZhach){
 				DostBiz[i].FonWhite.SetActive(true);
 				DostBiz[i].ImageIcon.sprite = Icon;
 			}

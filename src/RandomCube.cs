@@ -53,15 +53,15 @@ public class RandomCube : MonoBehaviour
         // the bounds are 23 and 5.5, so fRandom 50 gives common, 10 gives silver and 4 gives gold.
         if(fRandom1 > 25)
         {
-            if (fRandom > 20 + (int)CamObj.Skills[3] * 0.03 + CamObj.DopUdacha)
+            if (fRandom > 20 + CamObj.Skills[3] * 0.03 + CamObj.DopUdacha)
             {
                 index = 0;
             }
-            if (fRandom <= 20 + (int)CamObj.Skills[3] * 0.03 + CamObj.DopUdacha && fRandom > 2.5 + (int)CamObj.Skills[3] * 0.03 + CamObj.DopUdacha)
+            if (fRandom <= 20 + CamObj.Skills[3] * 0.03 + CamObj.DopUdacha && fRandom > 2.5 + CamObj.Skills[3] * 0.03 + CamObj.DopUdacha)
             {
                 index = 1;
             }
-            if (fRandom <= 2.5 + (int)CamObj.Skills[3] * 0.03 + CamObj.DopUdacha)
+            if (fRandom <= 2.5 + CamObj.Skills[3] * 0.03 + CamObj.DopUdacha)
             {
                 index = 2;
             }
@@ -168,7 +168,7 @@ public class RandomCube : MonoBehaviour
         // Each common cube is worth 0.15, silver 0.3 and gold 0.6, and each black cube takes away
         // 0.5. For example, 20 common, 5 silver, 1 gold and 4 black give 3 + 1.5 + 0.6 − 2 = 3.1
         // shown, and 3 credited after truncation.
-        IntOchkiCubes = (int)IntCube[0] * 0.15f + (int)IntCube[1] * 0.3f + (int)IntCube[2] * 0.6f - (int)IntCube[3]*0.5f;
+        IntOchkiCubes = IntCube[0] * 0.15f + IntCube[1] * 0.3f + IntCube[2] * 0.6f - IntCube[3]*0.5f;
         TextEnd[1].text = IntOchkiCubes.ToString();
         IOGame = (int)IntOchkiCubes;
         TextEnd[2].text = IOGame.ToString();
@@ -215,7 +215,7 @@ public class RandomCube : MonoBehaviour
         }
         CamObj.CheckXP();
         CamObj.IO += IOGame;
-        IOGame = (int)IOGame * 2;
+        IOGame *= 2;
         TextEnd[0].text = "У вас " + CamObj.IO + " ИО";
         TextEnd[2].text = IOGame.ToString();
         CamObj.SaveStringMain();

@@ -129,17 +129,17 @@ public class OpenBonus : MonoBehaviour {
         
         if(TyperBonus == 1) {
             for(int a = 0; a < 3; a++) {
-                if((int)CaseB[a].ShansRAND >= Shans) BonusRandom = a;
+                if(CaseB[a].ShansRAND >= Shans) BonusRandom = a;
             }
         }
         if(TyperBonus == 2) {
             for(int a = 3; a < 6; a++) {
-                if((int)CaseB[a].ShansRAND >= Shans) BonusRandom = a;
+                if(CaseB[a].ShansRAND >= Shans) BonusRandom = a;
             }
         }
         if(TyperBonus == 3) {
             for(int a = 6; a < 9; a++) {
-                if((int)CaseB[a].ShansRAND >= Shans) BonusRandom = a;
+                if(CaseB[a].ShansRAND >= Shans) BonusRandom = a;
             }
         }
         
@@ -152,29 +152,29 @@ public class OpenBonus : MonoBehaviour {
         if(index == 0) {
         if(CaseB[BonusRandom].Money != 0) {
         // The shown and credited amount is truncated, so 25 becomes 37.
-        SpawnObject.GetComponent<ItemBonus>().BonusText.text = ((int)((int)CaseB[BonusRandom].Money * 1.5)).ToString();
-        SpawnObject.GetComponent<ItemBonus>().Money = (int)((int)CaseB[BonusRandom].Money * 1.5);
+        SpawnObject.GetComponent<ItemBonus>().BonusText.text = ((int)(CaseB[BonusRandom].Money * 1.5)).ToString();
+        SpawnObject.GetComponent<ItemBonus>().Money = (int)(CaseB[BonusRandom].Money * 1.5);
         }
         if(CaseB[BonusRandom].OH != 0) {
-        SpawnObject.GetComponent<ItemBonus>().BonusText.text = ((int)((int)CaseB[BonusRandom].OH * 1.5)).ToString();
-        SpawnObject.GetComponent<ItemBonus>().OH = (int)((int)CaseB[BonusRandom].OH * 1.5);
+        SpawnObject.GetComponent<ItemBonus>().BonusText.text = ((int)(CaseB[BonusRandom].OH * 1.5)).ToString();
+        SpawnObject.GetComponent<ItemBonus>().OH = (int)(CaseB[BonusRandom].OH * 1.5);
         }
         if(CaseB[BonusRandom].IO != 0) {
-        SpawnObject.GetComponent<ItemBonus>().BonusText.text = ((int)((int)CaseB[BonusRandom].IO * 1.5)).ToString();
-        SpawnObject.GetComponent<ItemBonus>().IO = (int)((int)CaseB[BonusRandom].IO * 1.5);
+        SpawnObject.GetComponent<ItemBonus>().BonusText.text = ((int)(CaseB[BonusRandom].IO * 1.5)).ToString();
+        SpawnObject.GetComponent<ItemBonus>().IO = (int)(CaseB[BonusRandom].IO * 1.5);
         }
         } else {
         if(CaseB[BonusRandom].Money != 0) {
         SpawnObject.GetComponent<ItemBonus>().BonusText.text = CaseB[BonusRandom].Money.ToString();
-        SpawnObject.GetComponent<ItemBonus>().Money = (int)CaseB[BonusRandom].Money;
+        SpawnObject.GetComponent<ItemBonus>().Money = CaseB[BonusRandom].Money;
         }
         if(CaseB[BonusRandom].OH != 0) {
         SpawnObject.GetComponent<ItemBonus>().BonusText.text = CaseB[BonusRandom].OH.ToString();
-        SpawnObject.GetComponent<ItemBonus>().OH = (int)CaseB[BonusRandom].OH;
+        SpawnObject.GetComponent<ItemBonus>().OH = CaseB[BonusRandom].OH;
         }
         if(CaseB[BonusRandom].IO != 0) {
         SpawnObject.GetComponent<ItemBonus>().BonusText.text = CaseB[BonusRandom].IO.ToString();
-        SpawnObject.GetComponent<ItemBonus>().IO = (int)CaseB[BonusRandom].IO;
+        SpawnObject.GetComponent<ItemBonus>().IO = CaseB[BonusRandom].IO;
         }           
         }
         SpawnObject.GetComponent<ItemBonus>().Icon.sprite = CaseB[BonusRandom].SpriteBonus;

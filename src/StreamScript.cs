@@ -495,7 +495,7 @@ public class StreamScript : MonoBehaviour
                     TextEndStream[2].text = 0 + " ЧЕЛ.";
                     TextEndStream[3].text = 0 + " РУБ.";
 
-                    RaschetTime = 1f / (int)Timer60Check;
+                    RaschetTime = 1f / Timer60Check;
                     InfoImage.fillAmount = 0;
                 }
                 else
@@ -514,7 +514,7 @@ public class StreamScript : MonoBehaviour
         }
         if (index == 3)
         {
-            TimerStreamSave = (int)TimerStreamEnd / 4;
+            TimerStreamSave = TimerStreamEnd / 4;
             StartCoroutine(TimerStreamOff());
 
             EndStreamPanel.SetActive(true);
@@ -552,7 +552,7 @@ public class StreamScript : MonoBehaviour
     }
     public void RandomStreamCheck()
     {
-        float Udacha = (int)MS.Skills[3] * 0.03f;
+        float Udacha = MS.Skills[3] * 0.03f;
 
         float RandomUdacha = Random.Range(0f, 100f);
         float PodpiskaUdacha = Random.Range(0f, 100f);
@@ -561,12 +561,12 @@ public class StreamScript : MonoBehaviour
         {
             if(PPS[i].Podpis <= YOU.Podpischiki)
             {
-                smot = Random.Range((int)PPS[i].PodpiskiMin, (int)PPS[i].PodpiskiMax);
-                otp = Random.Range((int)PPS[i].ОtpisMin, (int)PPS[i].ОtpisMax);
+                smot = Random.Range(PPS[i].PodpiskiMin, PPS[i].PodpiskiMax);
+                otp = Random.Range(PPS[i].ОtpisMin, PPS[i].ОtpisMax);
 
                 if (PodpiskaUdacha > 50 - Udacha - MS.DopUdacha)
                 {
-                    podp = Random.Range((int)PPS[i].PodpisМin, (int)PPS[i].PodpisMax);
+                    podp = Random.Range(PPS[i].PodpisМin, PPS[i].PodpisMax);
                 }
                 iii = i;
             }
@@ -578,23 +578,23 @@ public class StreamScript : MonoBehaviour
 
             if (DonatUdacha >= 40)
             {
-                don = (int)PPS[iii].Donat[0] * Random.Range(1, 5);
+                don = PPS[iii].Donat[0] * Random.Range(1, 5);
             }
             if (DonatUdacha < 40 && DonatUdacha >= 20)
             {
-                don = (int)PPS[iii].Donat[1] * Random.Range(1, 5);
+                don = PPS[iii].Donat[1] * Random.Range(1, 5);
             }
             if (DonatUdacha < 20 && DonatUdacha >= 10)
             {
-                don = (int)PPS[iii].Donat[2] * Random.Range(1, 5);
+                don = PPS[iii].Donat[2] * Random.Range(1, 5);
             }
             if (DonatUdacha < 10 && DonatUdacha >= 2.5)
             {
-                don = (int)PPS[iii].Donat[3] * Random.Range(1, 5);
+                don = PPS[iii].Donat[3] * Random.Range(1, 5);
             }
             if (DonatUdacha < 2.5f)
             {
-                don = (int)PPS[iii].Donat[4] * Random.Range(1, 5);
+                don = PPS[iii].Donat[4] * Random.Range(1, 5);
             }
         }
 

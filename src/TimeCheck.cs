@@ -193,7 +193,7 @@ public class TimeCheck : MonoBehaviour {
                 Money += TimerYoutube * gameObject.GetComponent<BiznesScript>().BiznesList[i].MoneyBiz;
             }
         }
-        Money += (Int32)(float)YOU.MCameraObject.DopBiznes;
+        Money += (int)YOU.MCameraObject.DopBiznes;
         if (YOU.AllVideo > 0)
         {
             int Pr = 0;
@@ -227,15 +227,15 @@ public class TimeCheck : MonoBehaviour {
             {
                 Pr += (int)(YOU.Podpischiki / 100 * UnityEngine.Random.Range(0.75f, 1.5f));
             }
-            Pr += (int)(Pr / 100f * (float)YOU.DopProcProsm);
-            Pd += (int)(Pd / 100f * (float)YOU.DopProcPodpis);
+            Pr += (int)(Pr / 100f * YOU.DopProcProsm);
+            Pd += (int)(Pd / 100f * YOU.DopProcPodpis);
 
             Pr = TimerYoutube * Pr;
             Pd = TimerYoutube * Pd;
             Od = TimerYoutube * Od;
             lk = TimerYoutube * lk;
             dlk = TimerYoutube * dlk;
-            mn = (int)(Pr / 1000 * (long)YOU.PartnerkaMoney);
+            mn = (int)(Pr / 1000 * YOU.PartnerkaMoney);
             if (Od > Pd) {
                 Od = (int)(Od / 1.5f);
             }
@@ -343,7 +343,7 @@ public class TimeCheck : MonoBehaviour {
                 Money += Min * gameObject.GetComponent<BiznesScript>().BiznesList[i].MoneyBiz/40;
             }
         }
-        Money += (Int32)((float)YOU.MCameraObject.DopBiznes/40);
+        Money += (int)(YOU.MCameraObject.DopBiznes/40);
         if (ObscuredPrefs.GetString("DonatCheck") == "WEDushiiRak") {
             Money *= 2;
         }
@@ -397,8 +397,8 @@ public class TimeCheck : MonoBehaviour {
             {
                 Pr += (int)(YOU.Podpischiki / 100 * UnityEngine.Random.Range(0.75f, 1.5f));
             }
-            Pr += (int)(Pr / 100f * (float)YOU.DopProcProsm);
-            Pd += (int)(Pd / 100f * (float)YOU.DopProcPodpis);
+            Pr += (int)(Pr / 100f * YOU.DopProcProsm);
+            Pd += (int)(Pd / 100f * YOU.DopProcPodpis);
 
             if (ObscuredPrefs.GetString("DonatCheck") == "WEDushiiRak")
             {
@@ -416,7 +416,7 @@ public class TimeCheck : MonoBehaviour {
                 dlk = (int)((long)Min * dlk / 80);
             }
 
-            mn = (int)(Pr / 1000 * (long)YOU.PartnerkaMoney);
+            mn = (int)(Pr / 1000 * YOU.PartnerkaMoney);
             if (Od > Pd) {
                 Od = (int)(Od / 1.25f);
             }

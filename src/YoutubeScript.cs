@@ -79,7 +79,7 @@ public class YoutubeScript : MonoBehaviour
 
     void Start()
     {
-        LvlTime = ((int)MCameraObject.Lvl * 0.20f);
+        LvlTime = MCameraObject.Lvl * 0.20f;
 
         AllTimeVideo = (PlayVideo[0] + PlayVideo[1] + PlayVideo[2] + PlayVideo[3] + LvlTime);
 
@@ -223,7 +223,7 @@ public class YoutubeScript : MonoBehaviour
             MCameraObject.Money -= YCameraObject.IntMoney;
             MCameraObject.MenuIntText[0].text = "" + MCameraObject.Money + " Руб.";
 
-            LvlTime = ((int)MCameraObject.Lvl * 0.20f);
+            LvlTime = MCameraObject.Lvl * 0.20f;
 
             AllTimeVideo = (PlayVideo[0] + PlayVideo[1] + PlayVideo[2] + PlayVideo[3] + LvlTime);
 
@@ -283,7 +283,7 @@ public class YoutubeScript : MonoBehaviour
                 MCameraObject.Money -= YCameraObject.IntMoney;
                 MCameraObject.MenuIntText[0].text = "" + MCameraObject.Money + " Руб.";
 
-                LvlTime = ((int)MCameraObject.Lvl * 0.20f);
+                LvlTime = MCameraObject.Lvl * 0.20f;
 
                 AllTimeVideo = (PlayVideo[0] + PlayVideo[1] + PlayVideo[2] + PlayVideo[3] + LvlTime);
 
@@ -292,7 +292,7 @@ public class YoutubeScript : MonoBehaviour
 
                 RaschetTime = (1 / AllTimeVideo);
 
-                InfoImage.fillAmount = ((float)RaschetTime * (PlayVideo[0] + PlayVideo[1] + PlayVideo[2]));
+                InfoImage.fillAmount = RaschetTime * (PlayVideo[0] + PlayVideo[1] + PlayVideo[2]);
 
                 PanelYoutubs[2].GetComponent<RectTransform>().anchoredPosition = new Vector2(0f , -4200f);
                 PanelYoutubs[3].GetComponent<RectTransform>().anchoredPosition = new Vector2(0f , 0f);
@@ -333,7 +333,7 @@ public class YoutubeScript : MonoBehaviour
         {
             float RandomCheck = UnityEngine.Random.Range(0f , 100f);
 
-            float Udacha = ((int)MCameraObject.Skills[3] * 0.03f);
+            float Udacha = MCameraObject.Skills[3] * 0.03f;
 
             if(RandomCheck > (10 - Udacha))
             {
@@ -363,7 +363,7 @@ public class YoutubeScript : MonoBehaviour
                 }
                 else
                 {
-                    MCameraObject.MinXP += 25 + (int)((float)MCameraObject.DopXP);
+                    MCameraObject.MinXP += 25 + (int)MCameraObject.DopXP;
                 }
 
                 MCameraObject.CheckXP();
@@ -382,7 +382,7 @@ public class YoutubeScript : MonoBehaviour
         }
         else
         {   
-            InfoImage.fillAmount += (float)RaschetTime;
+            InfoImage.fillAmount += RaschetTime;
             InfoVideo[0].text = "" + (InfoImage.fillAmount * 100).ToString("f2") + "%";
 
             if(gameObject.GetComponent<Settings>().TimerInt[1] > 0)
@@ -831,11 +831,11 @@ public class YoutubeScript : MonoBehaviour
     {
         float CheckRandom = UnityEngine.Random.Range(0f , 100f);
 
-        float Udacha = ((int)MCameraObject.Skills[3] * 0.03f);
+        float Udacha = MCameraObject.Skills[3] * 0.03f;
 
         ProverkaRandoma();
 
-        if(CheckRandom > (50 - (Udacha + (float)MCameraObject.DopUdacha)))
+        if(CheckRandom > (50 - (Udacha + MCameraObject.DopUdacha)))
         {
             PanelYoutubs[8].SetActive(true);
 
@@ -893,7 +893,7 @@ public class YoutubeScript : MonoBehaviour
 
             float RandomCheck = UnityEngine.Random.Range(0f , 100f);
 
-            float Udacha = ((int)MCameraObject.Skills[3] * 0.03f);
+            float Udacha = MCameraObject.Skills[3] * 0.03f;
 
             if(AllVideo > 0)
             {
@@ -908,7 +908,7 @@ public class YoutubeScript : MonoBehaviour
 
                     float CheckPodp = UnityEngine.Random.Range(0f , 100f);
 
-                    if(CheckPodp < 3.5f + (Udacha + (float)MCameraObject.DopUdacha))
+                    if(CheckPodp < 3.5f + (Udacha + MCameraObject.DopUdacha))
                     {
                         Podp += (int)(P / 100 * UnityEngine.Random.Range(0.75f , 1.5f));
                     }
@@ -917,7 +917,7 @@ public class YoutubeScript : MonoBehaviour
 
                     float CheckOtp = UnityEngine.Random.Range(0f , 100f);
 
-                    if(CheckOtp < 3.5f - (Udacha + (float)MCameraObject.DopUdacha))
+                    if(CheckOtp < 3.5f - (Udacha + MCameraObject.DopUdacha))
                     {
                         Otp += (int)(P / 100 * UnityEngine.Random.Range(0.25f , 0.5f));
                     }
@@ -928,7 +928,7 @@ public class YoutubeScript : MonoBehaviour
 
                 float CheckGipet = UnityEngine.Random.Range(0f , 100f);
 
-                if(CheckGipet < 3.5f + (Udacha + (float)MCameraObject.DopUdacha))
+                if(CheckGipet < 3.5f + (Udacha + MCameraObject.DopUdacha))
                 {
                     P += (int)(Podpischiki / 100 * UnityEngine.Random.Range(0.75f , 1.5f));
                 }
@@ -936,11 +936,11 @@ public class YoutubeScript : MonoBehaviour
                 P += (int)(P / 100f * DopProcProsm);
                 Podp += (int)(Podp / 100f * DopProcPodpis);
 
-                AddPDI = (int)(P / 1000 * (long)PartnerkaMoney);
+                AddPDI = (int)(P / 1000 * PartnerkaMoney);
 
                 if(Otp > Podp)
                 {
-                    Otp = (int)((float)Otp / 1.5f);
+                    Otp = (int)(Otp / 1.5f);
                 }
 
                 Podpischiki += Podp - Otp;
@@ -956,7 +956,7 @@ public class YoutubeScript : MonoBehaviour
                 InfoYoutubePanel[5].text = Dislike.ToString();
             }
 
-            if(RandomCheck < (5 + (Udacha + (float)MCameraObject.DopUdacha)) && Podpischiki >= 1000)
+            if(RandomCheck < (5 + (Udacha + MCameraObject.DopUdacha)) && Podpischiki >= 1000)
             {
                 RandomPodpisOtpis();
             }
