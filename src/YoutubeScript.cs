@@ -692,7 +692,7 @@ public class YoutubeScript : MonoBehaviour
     {
         SaveOneStringYou = ObscuredPrefs.GetString("YoutubeSave");
 
-        LoadMain = SaveOneStringYou.Split(new char[] {','});
+        LoadMain = SaveOneStringYou.Split(',');
 
         NameChannel = LoadMain[0];
 
