@@ -686,41 +686,41 @@ public class YoutubeScript : MonoBehaviour
         ObscuredPrefs.SetString("YoutubeSave" , SaveOneStringYou);
     }
 
-    string[] LoadMain;
+    string[] LoadYou;
 
     public void LoadStringYou()
     {
         SaveOneStringYou = ObscuredPrefs.GetString("YoutubeSave");
 
-        LoadMain = SaveOneStringYou.Split(',');
+        LoadYou = SaveOneStringYou.Split(',');
 
-        NameChannel = LoadMain[0];
+        NameChannel = LoadYou[0];
 
-        Podpischiki = long.Parse(LoadMain[1]);
-        Prosmotri = long.Parse(LoadMain[2]);
-        Like = long.Parse(LoadMain[3]);
-        Dislike = long.Parse(LoadMain[4]);
-        AllVideo = long.Parse(LoadMain[5]);
+        Podpischiki = long.Parse(LoadYou[1]);
+        Prosmotri = long.Parse(LoadYou[2]);
+        Like = long.Parse(LoadYou[3]);
+        Dislike = long.Parse(LoadYou[4]);
+        AllVideo = long.Parse(LoadYou[5]);
 
-        PartnerkaMoney = int.Parse(LoadMain[6]);
+        PartnerkaMoney = int.Parse(LoadYou[6]);
 
-        CheckCreatVideo = int.Parse(LoadMain[7]);
+        CheckCreatVideo = int.Parse(LoadYou[7]);
 
-        DopProcPodpis = float.Parse(LoadMain[8], CultureInfo.InvariantCulture);
-        DopProcProsm = float.Parse(LoadMain[9], CultureInfo.InvariantCulture);
+        DopProcPodpis = float.Parse(LoadYou[8], CultureInfo.InvariantCulture);
+        DopProcProsm = float.Parse(LoadYou[9], CultureInfo.InvariantCulture);
 
-        PlayVideo[0] = float.Parse(LoadMain[10], CultureInfo.InvariantCulture);
-        PlayVideo[1] = float.Parse(LoadMain[11], CultureInfo.InvariantCulture);
-        PlayVideo[2] = float.Parse(LoadMain[12], CultureInfo.InvariantCulture);
-        PlayVideo[3] = float.Parse(LoadMain[13], CultureInfo.InvariantCulture);
+        PlayVideo[0] = float.Parse(LoadYou[10], CultureInfo.InvariantCulture);
+        PlayVideo[1] = float.Parse(LoadYou[11], CultureInfo.InvariantCulture);
+        PlayVideo[2] = float.Parse(LoadYou[12], CultureInfo.InvariantCulture);
+        PlayVideo[3] = float.Parse(LoadYou[13], CultureInfo.InvariantCulture);
 
-        if(LoadMain.Length > 14)
+        if(LoadYou.Length > 14)
         {
-            if(int.Parse(LoadMain[14]) > 50)
+            if(int.Parse(LoadYou[14]) > 50)
             {
-                LoadMain[14] = "10";
+                LoadYou[14] = "10";
             }
-            DirectCheck = int.Parse(LoadMain[14]);
+            DirectCheck = int.Parse(LoadYou[14]);
         }
     }
 
