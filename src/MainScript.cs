@@ -97,11 +97,11 @@ public class MainScript : MonoBehaviour {
 			Lvl++;
 			OH++;
 		}
-		float RT = 1f / MaxXP;
-		LvlImage.fillAmount = MinXP * RT;
+		float FillPerXP = 1f / MaxXP;
+		LvlImage.fillAmount = MinXP * FillPerXP;
 
-		float GT = LvlImage.fillAmount * 100;
-		MenuIntText[2].text = Lvl + " УР. | " + GT.ToString ("f2") + "%";
+		float Percent = LvlImage.fillAmount * 100;
+		MenuIntText[2].text = Lvl + " УР. | " + Percent.ToString ("f2") + "%";
 	}
 	public void SkillUP (int index) {
 		if (index == 0) {
