@@ -222,8 +222,8 @@ public class TimeCheck : MonoBehaviour {
                 lk += UnityEngine.Random.Range(YOU.PPY[YOU.CheckIntV].LikeMin, YOU.PPY[YOU.CheckIntV].LikeMax);
                 dlk += UnityEngine.Random.Range(YOU.PPY[YOU.CheckIntV].DisLikeMin, YOU.PPY[YOU.CheckIntV].DisLikeMax);
             }
-            float ProcRandUdacha2 = UnityEngine.Random.Range(0f, 100f);
-            if (ProcRandUdacha2 < 3.5f + SkillsMod + YOU.MCameraObject.DopUdacha)
+            float ProcRandGipet = UnityEngine.Random.Range(0f, 100f);
+            if (ProcRandGipet < 3.5f + SkillsMod + YOU.MCameraObject.DopUdacha)
             {
                 Pr += (int)(YOU.Podpischiki / 100 * UnityEngine.Random.Range(0.75f, 1.5f));
             }
@@ -392,8 +392,8 @@ public class TimeCheck : MonoBehaviour {
                 dlk += UnityEngine.Random.Range(YOU.PPY[YOU.CheckIntV].DisLikeMin, YOU.PPY[YOU.CheckIntV].DisLikeMax);
             }
 
-            float ProcRandUdachaout = UnityEngine.Random.Range(0f, 100f);
-            if (ProcRandUdachaout < 3.5f + SkillsMod + YOU.MCameraObject.DopUdacha)
+            float ProcRandGipet = UnityEngine.Random.Range(0f, 100f);
+            if (ProcRandGipet < 3.5f + SkillsMod + YOU.MCameraObject.DopUdacha)
             {
                 Pr += (int)(YOU.Podpischiki / 100 * UnityEngine.Random.Range(0.75f, 1.5f));
             }
