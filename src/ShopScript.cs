@@ -237,7 +237,7 @@ public class ShopScript : MonoBehaviour
                    {
                        if(CheckButon != 4)
                        {
-                           GameObject tmp = Instantiate(prefab) as GameObject;
+                           GameObject tmp = Instantiate(prefab);
                            tmp.transform.SetParent(ShopBuyPanel[1].transform, false);
 
                            tmp.GetComponent<GamePrefab>().ID = InternetB[i].ID;
@@ -275,7 +275,7 @@ public class ShopScript : MonoBehaviour
                        {
                            if(CheckButon != 4)
                            {
-                               GameObject tmp = Instantiate(prefab) as GameObject;
+                               GameObject tmp = Instantiate(prefab);
                                tmp.transform.SetParent(ShopBuyPanel[1].transform, false);
 
                                tmp.GetComponent<GamePrefab>().ID = AllCam[i].ID;
@@ -309,7 +309,7 @@ public class ShopScript : MonoBehaviour
                        {
                            if(CheckButon != 4)
                            {
-                               GameObject tmp = Instantiate(prefab) as GameObject;
+                               GameObject tmp = Instantiate(prefab);
                                tmp.transform.SetParent(ShopBuyPanel[1].transform, false);
 
                                tmp.GetComponent<GamePrefab>().ID = EkshnCam[i].ID;
@@ -343,7 +343,7 @@ public class ShopScript : MonoBehaviour
                        {
                            if(CheckButon != 4)
                            {
-                               GameObject tmp = Instantiate(prefab) as GameObject;
+                               GameObject tmp = Instantiate(prefab);
                                tmp.transform.SetParent(ShopBuyPanel[1].transform, false);
 
                                tmp.GetComponent<GamePrefab>().ID = WebCam[i].ID;
@@ -377,7 +377,7 @@ public class ShopScript : MonoBehaviour
                        {
                            if(CheckButon != 4)
                            {
-                               GameObject tmp = Instantiate(prefab) as GameObject;
+                               GameObject tmp = Instantiate(prefab);
                                tmp.transform.SetParent(ShopBuyPanel[1].transform, false);
 
                                tmp.GetComponent<GamePrefab>().ID = CamP[i].ID;
@@ -416,7 +416,7 @@ public class ShopScript : MonoBehaviour
                        {
                            if(CheckButon != 4)
                            {
-                               GameObject tmp = Instantiate(prefab) as GameObject;
+                               GameObject tmp = Instantiate(prefab);
                                tmp.transform.SetParent(ShopBuyPanel[1].transform, false);
 
                                tmp.GetComponent<GamePrefab>().ID = PC[i].ID;
@@ -450,7 +450,7 @@ public class ShopScript : MonoBehaviour
                        {
                            if(CheckButon != 4)
                            {
-                               GameObject tmp = Instantiate(prefab) as GameObject;
+                               GameObject tmp = Instantiate(prefab);
                                tmp.transform.SetParent(ShopBuyPanel[1].transform, false);
 
                                tmp.GetComponent<GamePrefab>().ID = Mon[i].ID;
@@ -484,7 +484,7 @@ public class ShopScript : MonoBehaviour
                        {
                            if(CheckButon != 4)
                            {
-                               GameObject tmp = Instantiate(prefab) as GameObject;
+                               GameObject tmp = Instantiate(prefab);
                                tmp.transform.SetParent(ShopBuyPanel[1].transform, false);
 
                                tmp.GetComponent<GamePrefab>().ID = Mouse[i].ID;
@@ -518,7 +518,7 @@ public class ShopScript : MonoBehaviour
                        {
                            if(CheckButon != 4)
                            {
-                               GameObject tmp = Instantiate(prefab) as GameObject;
+                               GameObject tmp = Instantiate(prefab);
                                tmp.transform.SetParent(ShopBuyPanel[1].transform, false);
 
                                tmp.GetComponent<GamePrefab>().ID = Klava[i].ID;
@@ -552,7 +552,7 @@ public class ShopScript : MonoBehaviour
                        {
                            if(CheckButon != 4)
                            {
-                               GameObject tmp = Instantiate(prefab) as GameObject;
+                               GameObject tmp = Instantiate(prefab);
                                tmp.transform.SetParent(ShopBuyPanel[1].transform, false);
 
                                tmp.GetComponent<GamePrefab>().ID = Naush[i].ID;
@@ -586,7 +586,7 @@ public class ShopScript : MonoBehaviour
                        {
                            if(CheckButon != 4)
                            {
-                               GameObject tmp = Instantiate(prefab) as GameObject;
+                               GameObject tmp = Instantiate(prefab);
                                tmp.transform.SetParent(ShopBuyPanel[1].transform, false);
 
                                tmp.GetComponent<GamePrefab>().ID = Micro[i].ID;
@@ -625,7 +625,7 @@ public class ShopScript : MonoBehaviour
                        {
                            if(CheckButon != 4)
                            {
-                               GameObject tmp = Instantiate(prefab) as GameObject;
+                               GameObject tmp = Instantiate(prefab);
                                tmp.transform.SetParent(ShopBuyPanel[1].transform, false);
 
                                tmp.GetComponent<GamePrefab>().ID = Tel[i].ID;
@@ -659,7 +659,7 @@ public class ShopScript : MonoBehaviour
                        {
                            if(CheckButon != 4)
                            {
-                               GameObject tmp = Instantiate(prefab) as GameObject;
+                               GameObject tmp = Instantiate(prefab);
                                tmp.transform.SetParent(ShopBuyPanel[1].transform, false);
 
                                tmp.GetComponent<GamePrefab>().ID = Plansh[i].ID;
@@ -693,7 +693,7 @@ public class ShopScript : MonoBehaviour
                        {
                            if(CheckButon != 4)
                            {
-                               GameObject tmp = Instantiate(prefab) as GameObject;
+                               GameObject tmp = Instantiate(prefab);
                                tmp.transform.SetParent(ShopBuyPanel[1].transform, false);
 
                                tmp.GetComponent<GamePrefab>().ID = Pleer[i].ID;
@@ -727,7 +727,7 @@ public class ShopScript : MonoBehaviour
                        {
                            if(CheckButon != 4)
                            {
-                               GameObject tmp = Instantiate(prefab) as GameObject;
+                               GameObject tmp = Instantiate(prefab);
                                tmp.transform.SetParent(ShopBuyPanel[1].transform, false);
 
                                tmp.GetComponent<GamePrefab>().ID = Smart[i].ID;
@@ -761,7 +761,7 @@ public class ShopScript : MonoBehaviour
                        {
                            if(CheckButon != 4)
                            {
-                               GameObject tmp = Instantiate(prefab) as GameObject;
+                               GameObject tmp = Instantiate(prefab);
                                tmp.transform.SetParent(ShopBuyPanel[1].transform, false);
 
                                tmp.GetComponent<GamePrefab>().ID = Nout[i].ID;
@@ -795,7 +795,7 @@ public class ShopScript : MonoBehaviour
                        {
                            if(CheckButon != 4)
                            {
-                               GameObject tmp = Instantiate(prefab) as GameObject;
+                               GameObject tmp = Instantiate(prefab);
                                tmp.transform.SetParent(ShopBuyPanel[1].transform, false);
 
                                tmp.GetComponent<GamePrefab>().ID = ProchGadj[i].ID;
@@ -834,7 +834,7 @@ public class ShopScript : MonoBehaviour
                        {
                            if(CheckButon != 3)
                            {
-                               GameObject tmp = Instantiate(prefab) as GameObject;
+                               GameObject tmp = Instantiate(prefab);
                                tmp.transform.SetParent(ShopBuyPanel[1].transform, false);
 
                                tmp.GetComponent<GamePrefab>().ID = Console[i].ID;
